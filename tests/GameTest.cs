@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using UnityEngine;
@@ -12,16 +13,16 @@ using Xunit;
 /// their initial values; and it ends with no exception thrown by the game.</summary>
 public abstract class GameTest : IDisposable
 {
+    // The game's static fields as a fresh process holds them, read before any test runs.
+    static readonly FieldInfo[] statics = typeof(PlayerPref).Assembly.GetTypes()
+        .Where(t => !t.ContainsGenericParameters && !t.IsDefined(typeof(CompilerGeneratedAttribute)))
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).ToArray();
+    static readonly object[] initial = statics.Select(f => f.GetValue(null)).ToArray();
+
     protected GameTest()
     {
-        foreach (var type in typeof(PlayerPref).Assembly.GetTypes())
-        {
-            if (type.ContainsGenericParameters || type.IsDefined(typeof(CompilerGeneratedAttribute))) continue;
-            foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!field.IsLiteral && !field.IsInitOnly)
-                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-            type.TypeInitializer?.Invoke(null, null);
-        }
+        for (int i = 0; i < statics.Length; i++) statics[i].SetValue(null, initial[i]);
     }
 
     public virtual void Dispose()
