@@ -168,7 +168,7 @@ public static partial class Scenes
             enemy.transform.position = new Vector3(5 * i - 10, 0, 40);
             enemy.AddComponent<Animator>();
             enemy.AddComponent<CharacterDamage>();
-            enemy.AddComponent<EPower>();
+            enemy.AddComponent<EPower>().enemy = enemy;
             enemy.AddComponent<EnemyVisible>().HealthBar = Obj("HealthBar", enemy, false);
             return enemy;
         }).ToArray();

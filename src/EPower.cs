@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class EPower : MonoBehaviour {
 
-	GameObject enemy;
+	public GameObject enemy;
 	public int health;
 	// Use this for initialization
 	void Start () {

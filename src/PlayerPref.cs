@@ -21,7 +21,7 @@ public sealed class PlayerPref{
 	//Quest 
 	public static bool IsPickArmor = false, IsStartArmor = false;
 	public static bool IsComeFromMenu =  true;
-    public static string CurrentWeaponName = "狙击手";
+    public static string CurrentWeaponName = "Sniper";
     public static int CurrentGunIndex = 0;
     public static int RewardedBonus = 0;
     public static string RewardedBonusType = "Cash";

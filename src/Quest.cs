@@ -125,11 +125,11 @@ public class Quest : MonoBehaviour
         QuestTask[27] = "MP5 [" + Target[27] + "] 消灭";
         QuestTask[37] = "MP5 [" + Target[37] + "] 消灭";
         QuestTask[47] = "MP5 [" + Target[47] + "] 消灭";
-        QuestTask[57] = "FNP-90 [" + Target[67] + "] 消灭";
+        QuestTask[57] = "FNP-90 [" + Target[57] + "] 消灭";
         QuestTask[67] = "FNP-90 [" + Target[67] + "] 消灭";
-        QuestTask[77] = "FNP-90 [" + Target[67] + "] 消灭";
-        QuestTask[87] = "FNP-90 [" + Target[67] + "] 消灭";
-        QuestTask[97] = "FNP-90 [" + Target[67] + "] 消灭";
+        QuestTask[77] = "FNP-90 [" + Target[77] + "] 消灭";
+        QuestTask[87] = "FNP-90 [" + Target[87] + "] 消灭";
+        QuestTask[97] = "FNP-90 [" + Target[97] + "] 消灭";
 
 
         // Slot 8 holds missions 11-20, following on from slot 2, which holds missions 1-10.
@@ -438,7 +438,7 @@ public class Quest : MonoBehaviour
                     break;
             }
 
-            if (i == 57 || i == 57 || i == 57 || i == 57 || i == 57)
+            if (i == 57 || i == 67 || i == 77 || i == 87 || i == 97)
                 if (PlayerPrefs.GetInt("TaskCompleted" + i) == 0)
                 {
                     int tempPer;
