@@ -222,6 +222,9 @@ public static partial class Scenes
         timeBomb.TxtDiffuse = Obj("Diffused", bomb, false);
         timeBomb.AsBombDifuse = Add<AudioSource>("DefuseSound", bomb);
         timeBomb.MMIcon = MapItem(bomb, minimap);
+        var wall = Add<SphereCollider>("Wall", null);
+        wall.transform.position = new Vector3(33, 1.6f, -3);
+        wall.radius = 1;
 
         var computer = Add<ComputerDestroy>("Computer", null);
         computer.transform.position = new Vector3(-30, 1, 0);
