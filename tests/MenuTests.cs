@@ -271,7 +271,7 @@ public class MenuTests : GameTest
             PlayerPrefs.SetInt("Total HeadShot", 5);
         });
         Assert.Equal("01", menu.TextTotalQuest.text);
-        var quest = menu.OBLevelselection.info.transform.parent.GetComponentInChildren<Quest>();
+        var quest = UnityEngine.Object.FindObjectOfType<Quest>();
         menu.GetComponent<MM_Animation>().MenuToQuest();
         quest.resetQuest();
         var first = quest.transform.Find("quest1 (1)");

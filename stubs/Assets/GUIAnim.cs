@@ -1,7 +1,6 @@
 // Stand-in for the GUI Animator package: GUIAnim, the animator of one panel, and GUIAnimSystem, the
 // scene's animation system. Nothing moves on screen here: MoveIn shows the panel and MoveOut hides
 // it, each calling the animation callbacks the package calls, so subclasses such as GAui see them.
-using System.Collections.Generic;
 using UnityEngine;
 
 public class GUIAnim : MonoBehaviour
@@ -68,7 +67,6 @@ public class GUIAnimSystem : MonoBehaviour
     public enum eGUIMove { Self, SelfAndChildren }
 
     static GUIAnimSystem instance;
-    readonly Dictionary<Canvas, bool> raycasters = new Dictionary<Canvas, bool>();
     public bool m_AutoAnimation = true;
 
     /// <summary>The scene's live animation system.</summary>
@@ -81,8 +79,9 @@ public class GUIAnimSystem : MonoBehaviour
         }
     }
 
-    /// <summary>Whether the canvas takes presses; nothing here is pressed through it.</summary>
-    public void SetGraphicRaycasterEnable(Canvas canvas, bool enable) { raycasters[canvas] = enable; }
+    /// <summary>Whether the canvas takes presses. Nothing is pressed through a canvas here: the host
+    /// calls the buttons' handlers, so there is nothing to switch.</summary>
+    public void SetGraphicRaycasterEnable(Canvas canvas, bool enable) { }
 
     void Start() { GUIAnimSystemStart(); }
     void Update() { GUIAnimSystemUpdate(); }
