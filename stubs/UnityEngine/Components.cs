@@ -92,7 +92,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static class Physics
@@ -112,7 +111,7 @@ namespace UnityEngine
                 if (d < 0) d = 0;
                 if (along + s.radius < 0 || d > maxDistance || d >= best) continue;
                 best = d;
-                hitInfo = new RaycastHit { collider = s, distance = d };
+                hitInfo = new RaycastHit { collider = s };
             }
             return best <= maxDistance;
         }
