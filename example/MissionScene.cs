@@ -17,10 +17,9 @@ public static partial class Scenes
         new GP_manager.GP_MissionInfo(),
     };
 
-    /// <summary>The mission layout, filled with the data of the mission being opened.</summary>
-    public static void Mission()
+    /// <summary>The mission layout, filled with the given mission's own data, as that mission's scene file holds it.</summary>
+    public static void Mission(int mission)
     {
-        int mission = PlayerPref.MissionNo;
         Obj("GUIAnimSystem").AddComponent<GSui>();
         var info = Add<AllMissionInfo>("AllMissionInfo", null);
         FillMissions(info);

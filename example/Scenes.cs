@@ -5,8 +5,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The game's scenes, built in code as their scene files would hold them, registered by build
-/// index: 0 the splash, 1 the menu loader (whose MenuInstantiate clones the menu prefab), and 2 up
-/// the mission layout that serves every mission.
+/// index: 0 the splash, 1 the menu loader (whose MenuInstantiate clones the menu prefab), and i from
+/// 2 to MissionCount + 1 the scene of mission i - 1.
 /// </summary>
 public static partial class Scenes
 {
@@ -19,7 +19,11 @@ public static partial class Scenes
         Engine.Reset();
         Engine.AddScene(0, "Splash", Splash);
         Engine.AddScene(1, "MenuLoader", MenuLoader);
-        for (int i = 2; i <= MissionCount + 2; i++) Engine.AddScene(i, "Level" + i, Mission);
+        for (int i = 2; i <= MissionCount + 1; i++)
+        {
+            int mission = i - 1;
+            Engine.AddScene(i, "Level" + i, () => Mission(mission));
+        }
         Application.platform = RuntimePlatform.Android;
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         before?.Invoke();

@@ -597,8 +597,7 @@ public class GP_manager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Mission arrays are 0-based, so mission n reads index n-1; the scene index equals the mission
-	/// number.
+	/// Mission arrays are 0-based, so mission n reads index n-1; mission n's scene is build index n+1.
 	/// </summary>
 	public void NextMission()
 	{
@@ -613,7 +612,7 @@ public class GP_manager : MonoBehaviour
 		PlayerPref.MissionName=info.MissionName[nextmission-1];
 		PlayerPref.TotalEnemy=info.TotalKillInMission[nextmission-1];
 		Debug.Log ("Totalkillenmies==  " + PlayerPref.TotalEnemy);
-		Application.LoadLevel (nextmission);
+		Application.LoadLevel (nextmission + 1);
 		PlayerPref.IsComeFromMenu=true;
 	}
 

@@ -377,18 +377,23 @@ public class MissionTests : GameTest
     [Fact]
     public void After_a_mission_the_next_one_home_and_replay_load_their_scenes()
     {
-        var gp = Open(1);
+        var gp = Open(2);
+        foreach (var enemy in Enemies(gp)) Kit.KillEnemy(enemy);
+        Engine.Run(3);
+        Assert.True(gp.GPGameCompleted.Gamecompleted.activeSelf);
         gp.NextMission();
-        Assert.Equal(2, PlayerPref.MissionNo);
+        Assert.Equal(3, PlayerPref.MissionNo);
         Assert.Equal(4, PlayerPref.TotalEnemy);
-        Assert.Equal("Clear the dockyard guards", PlayerPref.MissionTask);
-        Assert.Equal(2, PlayerPrefs.GetInt("Total_unlock_levels"));
+        Assert.Equal("Defuse the bomb and destroy the computer", PlayerPref.MissionTask);
+        Assert.Equal(3, PlayerPrefs.GetInt("Total_unlock_levels"));
         Engine.Frame();
         Engine.Frame();
+        Assert.Equal(4, Engine.SceneIndex);
         Assert.Equal("0/4", Scenes.Manager.GPMain.TxtKill.text);
-        Assert.True(Scenes.Manager.GetComponent<StartLevel_info>().Level_One_info.activeSelf);
+        Assert.True(Scenes.Manager.GetComponent<StartLevel_info>().other_level_info.activeSelf);
 
         Engine.Run(3);
+        Assert.Equal("1:57", Scenes.Manager.GPMain.TxtTime.text);
         Scenes.Manager.Home();
         Assert.True(Engine.RunUntil(() => Scenes.Menu != null, 1));
         Assert.True(PlayerPrefs.GetFloat("Total Time Played") >= 3);
