@@ -191,17 +191,17 @@ public class GP_manager : MonoBehaviour
 			// The upper bound is tempt itself, so this only floors the value at zero.
 			tempt = Mathf.Clamp (tempt, 0.0f, tempt);
 			minutes = Mathf.Floor (tempt / 60);
-			seconds = tempt % 60;
+			seconds = Mathf.Floor (tempt % 60);
 			if (tempt <= 10) {
 				GPMain.TxtTime.color = Color.red;
 			}
-			// Runs every frame while tempt stays at zero, until GameOver sets IsGameOver.
-			if (tempt <= 0) {
+			// Runs once at zero; the pending GameOver then sets IsGameOver a second later.
+			if (tempt <= 0 && !IsInvoking ("GameOver")) {
 				Timeover (Camera.main.transform.position);
 			}
 		} else {
 			minutes = Mathf.Floor(timer / 60);
-			seconds = timer % 60;
+			seconds = Mathf.Floor(timer % 60);
 		}
 
 		GPMain.TxtTime.text = string.Format("{0:0}:{1:00}", minutes, seconds);
@@ -455,11 +455,12 @@ public class GP_manager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Adds this mission's elapsed time to the lifetime total.
+	/// Adds this mission's elapsed time to the lifetime total and zeroes it, so it is added once.
 	/// </summary>
 	public void saveTotalTime(){
 		PlayerPref.TotalTimePlayed=PlayerPrefs.GetFloat("Total Time Played");
 		PlayerPref.TotalTimePlayed += timer;
+		timer = 0f;
 		PlayerPrefs.SetFloat("Total Time Played", PlayerPref.TotalTimePlayed);
 	}
 
@@ -564,6 +565,8 @@ public class GP_manager : MonoBehaviour
 	IEnumerator SetLayerOnAll(int layer, float delay)
 	{
 		yield return new WaitForSeconds(delay);
+		// A zoom-out within the delay cancels the pending zoom-in.
+		if (layer == 22 && !PlayerPref.IsZoom) yield break;
 		GameObject Gun = PlayerPref.CurrentGun;
 		CrossHairHide();
 		Gun.layer = layer;
@@ -602,7 +605,7 @@ public class GP_manager : MonoBehaviour
 	public void NextMission()
 	{
 		int nextmission=PlayerPref.MissionNo+1;
-		PlayerPrefs.SetInt ("Total_unlock_levels", PlayerPref.MissionNo + 1);
+		PlayerPrefs.SetInt ("Total_unlock_levels", Mathf.Max (PlayerPrefs.GetInt ("Total_unlock_levels"), PlayerPref.MissionNo + 1));
 		PlayerPref.IsComeFromMenu=true;
 
 		info=GameObject.Find("AllMissionInfo").gameObject.GetComponent<AllMissionInfo>();

@@ -83,12 +83,15 @@ public class LevelSelection : MonoBehaviour {
 			btn_play_car.sprite = btn_play_car_img [1];
 			btn_buy_car.sprite = btn_buy_car_img [0];
 			car_price_img.sprite = car_price_sprite [carmodel];
+			locks.SetActive (true);
 		} else {
 			is_car_buyed = true;
 			btn_play_car.sprite = btn_play_car_img [0];
 			btn_buy_car.sprite = btn_buy_car_img [1];
-			car_price_img.sprite = car_price_sprite [carmodel];
+			car_price_img.sprite = car_price_sprite [carmodel > 0 ? 6 : 0];
+			locks.SetActive (false);
 		}
+		car_name_img.sprite = car_name_sprite [carmodel];
 
 		// GetInt yields 0 when no coins were ever saved.
 		Total_coins.text = "" + PlayerPrefs.GetInt (total_coin);
@@ -135,12 +138,13 @@ public class LevelSelection : MonoBehaviour {
 
 		for (int i = 0; i < Text_levelno.Length; i++) {
 			Text_levelno [i].text = "" + (i + 1 + portion_no * Text_levelno.Length);
-			// Unlike Start, this only toggles the lock and leaves the label object's active state
-			// as Start set it.
+			// As in Start, a locked slot hides its label.
 			if (portion_no * Text_levelno.Length + i >= total_level_unlock) {
 				lock_ [i].SetActive (true);
+				Text_levelno [i].gameObject.SetActive (false);
 			} else {
 				lock_ [i].SetActive (false);
+				Text_levelno [i].gameObject.SetActive (true);
 			}
 		}
 	}
@@ -157,8 +161,10 @@ public class LevelSelection : MonoBehaviour {
 			Text_levelno [i].text = "" + (i + 1 + portion_no * Text_levelno.Length);
 			if (portion_no * Text_levelno.Length + i >= total_level_unlock) {
 				lock_ [i].SetActive (true);
+				Text_levelno [i].gameObject.SetActive (false);
 			} else {
 				lock_ [i].SetActive (false);
+				Text_levelno [i].gameObject.SetActive (true);
 			}
 		}
 	}
@@ -207,9 +213,9 @@ public class LevelSelection : MonoBehaviour {
 			is_car_buyed = true;
 			btn_play_car.sprite = btn_play_car_img [0];
 			btn_buy_car.sprite = btn_buy_car_img [1];
-			// Sprite index 6 is shown for an owned car, so car_price_sprite needs at least seven
-			// entries.
-			car_price_img.sprite = car_price_sprite [6];
+			// Sprite index 6 is shown for an owned car other than car 0, so car_price_sprite needs
+			// at least seven entries.
+			car_price_img.sprite = car_price_sprite [carmodel > 0 ? 6 : 0];
 			locks.SetActive (false);
 		}
 	}

@@ -144,9 +144,7 @@ public class MM_Animation : MonoBehaviour {
 
 	public void ShopToStore()
 	{
-		// status becomes "Menu" even though the store is shown, so Escape then follows the main
-		// menu path and opens the exit window.
-		status = "Menu";
+		status = "Store";
 		Store.MoveIn (GUIAnimSystem.eGUIMove.SelfAndChildren);
 		Shop.MoveOut (GUIAnimSystem.eGUIMove.SelfAndChildren);
 	}

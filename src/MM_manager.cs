@@ -379,8 +379,8 @@ public class MM_manager : MonoBehaviour
         CurrentGun.SetActive(true);
         OBWeapon.TxtTotalDaller.text = "" + PlayerPref.TotalDoller;
         OBWeapon.TxtTotalMedal.text = "" + PlayerPref.TotalMedal;
-        OBWeapon.TxtTotalArmor.text = "" + TotalArmor;
-        OBWeapon.TxtTotalGarnade.text = "" + TotalGrenade;
+        OBWeapon.TxtTotalArmor.text = "" + PlayerPrefs.GetInt("TotalArmor");
+        OBWeapon.TxtTotalGarnade.text = "" + PlayerPrefs.GetInt("TotalGarnade");
         OBWeapon.TxtGunName.text = OBWeapon.GunName[Gun_Num];
         OBWeapon.CGarnade.SetActive(false);
         OBWeapon.CArmor.SetActive(false);
@@ -407,7 +407,7 @@ public class MM_manager : MonoBehaviour
                 WLock[i].SetActive(true);
                 WPrice[i].SetActive(true);
                 OBWeapon.CUpdrage[0].SetActive(true);
-                CurrentUpgradeGun_Level = OBWeapon.CUpdrage[1];
+                CurrentUpgradeGun_Level = OBWeapon.CUpdrage[0];
             }
             else
             {

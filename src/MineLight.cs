@@ -35,14 +35,14 @@ public class MineLight : MonoBehaviour {
     {
         // Together with decreasingPower this forms an endless pulse: each tween's oncomplete
         // starts the other, swinging the shader power between 0.25 and 1 every 0.35 s.
-        iTween.ValueTo(gameObject, iTween.Hash("from", 0.25f, "to", 1.0f, "time", 0.35f, "eassetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "decreasingPower"));
+        iTween.ValueTo(gameObject, iTween.Hash("from", 0.25f, "to", 1.0f, "time", 0.35f, "easetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "decreasingPower"));
     }
 
 
 
     void decreasingPower()
     {
-        iTween.ValueTo(gameObject, iTween.Hash("from", 1.0f, "to", 0.25f, "time", 0.35f, "eassetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "increasingPower"));
+        iTween.ValueTo(gameObject, iTween.Hash("from", 1.0f, "to", 0.25f, "time", 0.35f, "easetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "increasingPower"));
     }
     // Update is called once per frame
     void Update () {

@@ -512,9 +512,6 @@ public class Quest : MonoBehaviour
 
 
         
-        items.RemoveRange(0, items.Count);
-        quest.Clear();
-
 
         items = items.OrderByDescending(w => w.Percentage).ToList();
         LogItems("Sorted");

@@ -54,9 +54,11 @@ public class TimeBomb : MonoBehaviour {
         }
         timer += Time.deltaTime;
         temp = RemainingTime - timer;
+        // Floors the countdown at zero, so it stops at 00:00.
+        temp = Mathf.Clamp(temp, 0.0f, temp);
         // For example, temp 125.4 gives minutes 2 and seconds 5.4, shown as "02:05".
         minutes = Mathf.Floor(temp / 60);
-        seconds = temp % 60;
+        seconds = Mathf.Floor(temp % 60);
         TxtTimeBump.text= string.Format("{0:00}:{1:00}", minutes, seconds); 
         // Target is the camera transform, so the distance is measured from the camera to the
         // bomb's pivot.
@@ -101,6 +103,14 @@ public class TimeBomb : MonoBehaviour {
                         iTween.Stop(this.gameObject);
                         IsStartDufusingBomp = false;
                     }
+                }
+            }
+            else
+            {
+                if (IsStartDufusingBomp)
+                {
+                    iTween.Stop(this.gameObject);
+                    IsStartDufusingBomp = false;
                 }
             }
         }

@@ -170,6 +170,7 @@ public class MenuTests : GameTest
             menu.YesUpdrage(1);
             Assert.Equal(level + 1, PlayerPrefs.GetInt("upgrade0"));
             Assert.True(w.CUpdrage[level + 1].activeSelf);
+            Assert.Single(w.CUpdrage, upgradeLevel => upgradeLevel.activeSelf);
         }
         Assert.Equal(2000 - 100 - 200 - 300 - 400, PlayerPrefs.GetInt("TotalDoller"));
         Assert.False(w.upgrade.activeSelf);
@@ -243,6 +244,9 @@ public class MenuTests : GameTest
         Assert.Equal(2, PlayerPrefs.GetInt("upgradegrenade"));
         Assert.Equal("100", w.ItemUpgrade.transform.Find("price").GetComponent<Text>().text);
         Assert.True(w.CUpdrage[2].activeSelf);
+        menu.ShoptoMenu();
+        menu.Open_Waapon();
+        Assert.Equal("1", w.TxtTotalGarnade.text);
     }
 
     [Fact]
@@ -273,7 +277,6 @@ public class MenuTests : GameTest
         Assert.Equal("01", menu.TextTotalQuest.text);
         var quest = UnityEngine.Object.FindObjectOfType<Quest>();
         menu.GetComponent<MM_Animation>().MenuToQuest();
-        quest.resetQuest();
         var first = quest.transform.Find("quest1 (1)");
         Assert.True(first.Find("Claim").gameObject.activeSelf);
         Assert.Equal(3, first.Find("Claim/No").GetComponent<Slider>().value);
@@ -408,9 +411,15 @@ public class MenuTests : GameTest
         levels.Btn_car_back();
         Assert.Equal(2, LevelSelection.carmodel);
         Assert.Same(levels.car_price_sprite[2], levels.car_price_img.sprite);
+        Engine.LoadScene(0);
+        Engine.RunUntil(() => Scenes.Menu != null, 2);
+        Engine.Frame();
+        levels = Scenes.Menu.GetComponentInChildren<LevelSelection>();
+        Assert.Same(levels.car_name_sprite[2], levels.car_name_img.sprite);
+        Assert.True(levels.locks.activeSelf);
         levels.Btn_car_next();
         Assert.Equal(0, LevelSelection.carmodel);
-        Assert.Same(levels.car_price_sprite[6], levels.car_price_img.sprite);
+        Assert.Same(levels.car_price_sprite[0], levels.car_price_img.sprite);
         levels.Btn_car_next();
         levels.Btn_car_back();
         Assert.Same(levels.car_price_sprite[0], levels.car_price_img.sprite);

@@ -86,10 +86,10 @@ public class MissionTests : GameTest
 
         gp = Open(3, cash: 100);
         Kit.KillEnemy(Enemies(gp)[0]);
-        Engine.Run(100);
+        Engine.Run(99.5f);
         Assert.Equal("0:20", gp.GPMain.TxtTime.text);
         Assert.NotEqual(Color.red, gp.GPMain.TxtTime.color);
-        Engine.Run(10.5f);
+        Engine.Run(11);
         Assert.Equal(Color.red, gp.GPMain.TxtTime.color);
         Assert.True(Engine.RunUntil(() => gp.GPGameOver.GameOver.activeSelf, 12));
         Assert.Equal("0:00", gp.GPMain.TxtTime.text);
@@ -97,7 +97,10 @@ public class MissionTests : GameTest
         Assert.Equal(114, PlayerPrefs.GetInt("TotalDoller"));
         Assert.Equal(0, PlayerPref.Health);
         Assert.Equal(0f, Player().hitPoints);
-        Assert.NotNull(GameObject.Find("Explosion"));
+        int explosions = 0;
+        for (GameObject explosion; (explosion = GameObject.Find("Explosion")) != null; explosions++) Object.Destroy(explosion);
+        Assert.Equal(1, explosions);
+        Assert.Equal("00:00", Object.FindObjectOfType<TimeBomb>().TxtTimeBump.text);
         Assert.True(Camera.main.GetComponent<ColorCorrectionCurves>().enabled);
         Assert.False(gp.GPMain.Menu.activeSelf);
         Assert.Equal(0f, Time.timeScale);
@@ -177,7 +180,13 @@ public class MissionTests : GameTest
         Engine.Run(2);
         Assert.Equal("-----", bomb.Bar.text);
         eye.LookAt(bomb.transform.position);
-        Engine.Run(2.2f);
+        Engine.Run(0.4f);
+        Assert.Equal("----", bomb.Bar.text);
+        eye.LookAt(new Vector3(30, 100, 10));
+        Engine.Run(3);
+        Assert.Equal("----", bomb.Bar.text);
+        eye.LookAt(bomb.transform.position);
+        Engine.Run(1.8f);
         Assert.Equal("-", bomb.Bar.text);
         Engine.Run(0.5f);
         Assert.Equal("STOP", bomb.TxtTimeBump.text);
@@ -237,6 +246,11 @@ public class MissionTests : GameTest
         Assert.Equal(50, PlayerPrefs.GetInt("TotalDoller"));
         Assert.Equal(80, PlayerPref.Health);
         Assert.Equal(12, Gun().ammo);
+        shop.healthAnimate_in();
+        shop.useButon_health();
+        shop.lackofcash_out();
+        Engine.Run(2);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
@@ -377,7 +391,7 @@ public class MissionTests : GameTest
     [Fact]
     public void After_a_mission_the_next_one_home_and_replay_load_their_scenes()
     {
-        var gp = Open(2);
+        var gp = Open(2, before: () => PlayerPrefs.SetInt("Total_unlock_levels", 4));
         foreach (var enemy in Enemies(gp)) Kit.KillEnemy(enemy);
         Engine.Run(3);
         Assert.True(gp.GPGameCompleted.Gamecompleted.activeSelf);
@@ -385,7 +399,7 @@ public class MissionTests : GameTest
         Assert.Equal(3, PlayerPref.MissionNo);
         Assert.Equal(4, PlayerPref.TotalEnemy);
         Assert.Equal("Defuse the bomb and destroy the computer", PlayerPref.MissionTask);
-        Assert.Equal(3, PlayerPrefs.GetInt("Total_unlock_levels"));
+        Assert.Equal(4, PlayerPrefs.GetInt("Total_unlock_levels"));
         Engine.Frame();
         Engine.Frame();
         Assert.Equal(4, Engine.SceneIndex);

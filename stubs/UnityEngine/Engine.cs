@@ -243,6 +243,11 @@ namespace UnityEngine
             invokes.RemoveAll(i => ReferenceEquals(i.target, target) && i.method == method);
         }
 
+        internal static bool IsInvoking(MonoBehaviour target, string method)
+        {
+            return invokes.Any(i => ReferenceEquals(i.target, target) && i.method == method);
+        }
+
         static void RunInvokes()
         {
             foreach (var i in invokes.Where(i => i.due <= clock + 1e-6).OrderBy(i => i.due).ToArray())
