@@ -28,7 +28,7 @@ public class ExtraItemADs : MonoBehaviour {
         GUIAnimSystem.Instance.SetGraphicRaycasterEnable(m_Canvas, true);
         Cash.MoveIn(GUIAnimSystem.eGUIMove.Self);
         // Camera.main needs a camera tagged MainCamera that carries CameraControl.
-        weaponObj = Camera.main.transform.transform.GetComponent<CameraControl>().weaponObj;
+        weaponObj = Camera.main.GetComponent<CameraControl>().weaponObj;
         PlayerWeaponsComponent = weaponObj.GetComponentInChildren<PlayerWeapons>();
     }
 

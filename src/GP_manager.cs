@@ -259,7 +259,7 @@ public class GP_manager : MonoBehaviour
 		// Floors the count at zero, so a throw with none left keeps 0.
 		PlayerPref.TotalGrenade = Mathf.Clamp(PlayerPref.TotalGrenade, 0, PlayerPref.TotalGrenade);
 		PlayerPrefs.SetInt("TotalGarnade",PlayerPref.TotalGrenade);
-		GPMain.TxtGarnade.text = "" + Mathf.Clamp(PlayerPref.TotalGrenade, 0, PlayerPref.TotalGrenade);
+		GPMain.TxtGarnade.text = "" + PlayerPref.TotalGrenade;
 	}
 
 	/// <summary>
@@ -307,7 +307,7 @@ public class GP_manager : MonoBehaviour
 		armortime = 1f;
 		// Tweens the armor fill from 1 to 0, calling UpdateArmor each step and armorend at the
 		// end.
-		iTween.ValueTo(gameObject, iTween.Hash("from",armortime,"to",armortime*0f,"time",tweentime, "onupdate", "UpdateArmor", "oncomplete","armorend"));
+		iTween.ValueTo(gameObject, iTween.Hash("from",armortime,"to",0f,"time",tweentime, "onupdate", "UpdateArmor", "oncomplete","armorend"));
 	}
 
 	void UpdateArmor(float newvalue){
@@ -500,19 +500,11 @@ public class GP_manager : MonoBehaviour
 
 	public void CrossHairColer_red()
 	{
-		if(GPMain.crossHair1.GetComponent<Image>().color != Color.red)
-		{
-			GPMain.crossHair1.GetComponent<Image>().color = Color.red;
-		}
 		GPMain.crossHair1.GetComponent<Image>().color = Color.red;
 	}
 	public void CrossHairColer_white()
 	{
 		GPMain.crossHair1.GetComponent<Image>().color = Color.white;
-		if(GPMain.crossHair1.GetComponent<Image>().color != Color.white)
-		{
-			GPMain.crossHair1.GetComponent<Image>().color = Color.white;
-		}
 	}
 
 	public void CrossHairHide()
@@ -608,7 +600,7 @@ public class GP_manager : MonoBehaviour
 		PlayerPrefs.SetInt ("Total_unlock_levels", Mathf.Max (PlayerPrefs.GetInt ("Total_unlock_levels"), PlayerPref.MissionNo + 1));
 		PlayerPref.IsComeFromMenu=true;
 
-		info=GameObject.Find("AllMissionInfo").gameObject.GetComponent<AllMissionInfo>();
+		info=GameObject.Find("AllMissionInfo").GetComponent<AllMissionInfo>();
 		PlayerPref.LevelNo=nextmission;
 		PlayerPref.MissionNo=nextmission;
 		PlayerPref.MissionTask = info.MissionTask[nextmission-1];

@@ -342,7 +342,7 @@ public class MM_manager : MonoBehaviour
         WTextPrice = new GameObject[OBWeapon.GunPanel.Length];
         for (int i = 0; i < OBWeapon.GunPanel.Length; i++)
         {
-            WLock[i] = OBWeapon.GunPanel[i].gameObject.transform.Find("lock").gameObject;
+            WLock[i] = OBWeapon.GunPanel[i].transform.Find("lock").gameObject;
             WPrimary[i] = OBWeapon.GunPanel[i].transform.Find("primary").gameObject;
             WSeconary[i] = OBWeapon.GunPanel[i].transform.Find("secondary").gameObject;
             WPrice[i] = OBWeapon.GunPanel[i].transform.Find("price").gameObject;
@@ -422,7 +422,7 @@ public class MM_manager : MonoBehaviour
                 CurrentUpgradeGun_Level = OBWeapon.CUpdrage[PlayerPrefs.GetInt("upgrade" + Gun_Num)];
                 OBWeapon.CTxtupgradePrice.text = "" + OBWeapon.upgradePrice[PlayerPrefs.GetInt("upgrade" + Gun_Num)];
             }
-            WTextPrice[i].GetComponent<Text>().text = "" + OBWeapon.GunPrice[i].ToString();
+            WTextPrice[i].GetComponent<Text>().text = "" + OBWeapon.GunPrice[i];
         }
 
         // Levels 0 to 3 can still be upgraded. Once a gun reaches level 4, the upgrade button is
@@ -591,7 +591,7 @@ public class MM_manager : MonoBehaviour
 
         // Every variant of the not-enough-money panel is hidden first. After this, only the one
         // chosen below is visible.
-        GameObject panel = (OBWeapon.LOfMondy.transform.Find("Panel")).gameObject;
+        GameObject panel = OBWeapon.LOfMondy.transform.Find("Panel").gameObject;
         panel.transform.Find("Cash").gameObject.SetActive(false);
         panel.transform.Find("Medal").gameObject.SetActive(false);
         panel.transform.Find("Grenade").gameObject.SetActive(false);
@@ -611,9 +611,9 @@ public class MM_manager : MonoBehaviour
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
                     Transform ADS = OBWeapon.SWantoBuyGun.transform.Find("Panel");
-                    (ADS.transform.Find("ADS")).GetComponent<Image>().color=ColorDark;
-                    (ADS.transform.Find("ADS")).GetComponent<Button>().enabled = false;
-                    (ADS.Find("ADS").transform.Find("icon")).GetComponent<Image>().color = ColorLowAlpha;
+                    ADS.Find("ADS").GetComponent<Image>().color=ColorDark;
+                    ADS.Find("ADS").GetComponent<Button>().enabled = false;
+                    ADS.Find("ADS").Find("icon").GetComponent<Image>().color = ColorLowAlpha;
                 }
             }
             else
@@ -667,7 +667,7 @@ public class MM_manager : MonoBehaviour
         p1.transform.Find("Grenade_withoutnet").gameObject.SetActive(false);
         p1.transform.Find("Armor_withoutnet").gameObject.SetActive(false);
         
-        GameObject panel = (OBWeapon.LOfMondy.transform.Find("Panel")).gameObject;
+        GameObject panel = OBWeapon.LOfMondy.transform.Find("Panel").gameObject;
         panel.transform.Find("Cash").gameObject.SetActive(false);
         panel.transform.Find("Medal").gameObject.SetActive(false);
         panel.transform.Find("Grenade").gameObject.SetActive(false);
@@ -853,7 +853,7 @@ public class MM_manager : MonoBehaviour
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
         OBWeapon.CTxtupgradePrice.text = "" + OBWeapon.upgradePrice[PlayerPrefs.GetInt("upgrade" + Gun_Num)];
 
-        GameObject panel = (OBWeapon.LOfMondy.transform.Find("Panel")).gameObject;
+        GameObject panel = OBWeapon.LOfMondy.transform.Find("Panel").gameObject;
         panel.transform.Find("Cash").gameObject.SetActive(false);
         panel.transform.Find("Medal").gameObject.SetActive(false);
         panel.transform.Find("Grenade").gameObject.SetActive(false);
@@ -900,9 +900,9 @@ public class MM_manager : MonoBehaviour
 
             // The preview shows base plus bonus at the current level. For example, range 50 at
             // level 2 with a gain of 10 shows 70.
-            OBWeapon.slBPlusRange.value =OBWeapon.range[Gun_Num] + (up_range) * PlayerPrefs.GetInt("upgrade" + Gun_Num);
-            OBWeapon.slBPlusDamage.value = OBWeapon.damage[Gun_Num] + (up_demage) * PlayerPrefs.GetInt("upgrade" + Gun_Num);
-            OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy[Gun_Num] + (up_accuracy) * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            OBWeapon.slBPlusRange.value =OBWeapon.range[Gun_Num] + up_range * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            OBWeapon.slBPlusDamage.value = OBWeapon.damage[Gun_Num] + up_demage * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy[Gun_Num] + up_accuracy * PlayerPrefs.GetInt("upgrade" + Gun_Num);
         }
         else if (type == 2)
         {
@@ -931,7 +931,7 @@ public class MM_manager : MonoBehaviour
     /// </summary>
     public void ItemUpgrade()
     {
-        GameObject panel = (OBWeapon.LOfMondy.transform.Find("Panel")).gameObject;
+        GameObject panel = OBWeapon.LOfMondy.transform.Find("Panel").gameObject;
         panel.transform.Find("Cash").gameObject.SetActive(false);
         panel.transform.Find("Medal").gameObject.SetActive(false);
         panel.transform.Find("Grenade").gameObject.SetActive(false);
@@ -986,7 +986,7 @@ public class MM_manager : MonoBehaviour
         PlayerPrefs.SetInt("TotalMedal", PlayerPref.TotalMedal);
 
         int num = PlayerPrefs.GetInt("upgrade" + itemtype) + 1;
-        PlayerPrefs.SetInt("upgrade" + (itemtype), num);
+        PlayerPrefs.SetInt("upgrade" + itemtype, num);
         if (PlayerPrefs.GetInt("upgrade" + itemtype) <= 3)
         {
             OBWeapon.ItemUpgrade.SetActive(true);
@@ -1003,7 +1003,7 @@ public class MM_manager : MonoBehaviour
         OBWeapon.CTxtupgradePrice.text = OBWeapon.upgradePrice[PlayerPrefs.GetInt("upgrade" + itemtype)].ToString();
         OBWeapon.SWantoUpgradeItem.SetActive(false);
 
-        (OBWeapon.ItemUpgrade.transform.Find("price")).GetComponent<Text>().text = "" + OBWeapon.OtherItemPrice[PlayerPrefs.GetInt("upgrade" + itemtype)];
+        OBWeapon.ItemUpgrade.transform.Find("price").GetComponent<Text>().text = "" + OBWeapon.OtherItemPrice[PlayerPrefs.GetInt("upgrade" + itemtype)];
     }
 
     /// <summary>
@@ -1082,7 +1082,7 @@ public class MM_manager : MonoBehaviour
             OBWeapon.ItemUpgrade.SetActive(false);
         }
 
-        (OBWeapon.ItemUpgrade.transform.Find("price")).GetComponent<Text>().text = "" + OBWeapon.OtherItemPrice[PlayerPrefs.GetInt("upgrade" + itemtype)];
+        OBWeapon.ItemUpgrade.transform.Find("price").GetComponent<Text>().text = "" + OBWeapon.OtherItemPrice[PlayerPrefs.GetInt("upgrade" + itemtype)];
         // CurrentGun and CurrentUpgradeGun_Level must already be set by Open_Waapon, or this
         // throws.
         CurrentUpgradeGun_Level.SetActive(false);
@@ -1224,18 +1224,18 @@ public class MM_manager : MonoBehaviour
             if (PlayerPref.primarygun == Gun_Num)
             {
                 PlayerPref.primarygun = secondarygun;
-                PlayerPrefs.SetInt("Primary", (secondarygun));
+                PlayerPrefs.SetInt("Primary", secondarygun);
                 WPrimary[secondarygun].SetActive(true);
 
                 PlayerPref.secondarygun = Gun_Num;
-                PlayerPrefs.SetInt("Secandary", (Gun_Num));
+                PlayerPrefs.SetInt("Secandary", Gun_Num);
                 WSeconary[primargun].SetActive(true);
             }
             else
             {
                 WSeconary[secondarygun].SetActive(false);
                 PlayerPref.secondarygun = Gun_Num;
-                PlayerPrefs.SetInt("Secandary", (Gun_Num));
+                PlayerPrefs.SetInt("Secandary", Gun_Num);
                 WSeconary[Gun_Num].SetActive(true);
                 WPrimary[primargun].SetActive(true);
 
@@ -1253,18 +1253,18 @@ public class MM_manager : MonoBehaviour
         OBMenu.TxtCash.text = "" + PlayerPref.TotalDoller;
         OBMenu.TxtMedal.text = "" + PlayerPref.TotalMedal;
 
-        OBQuest.TxtCash.text = "" + PlayerPref.TotalDoller.ToString();
-        OBQuest.TxtMedal.text = "" + PlayerPref.TotalMedal.ToString();
+        OBQuest.TxtCash.text = "" + PlayerPref.TotalDoller;
+        OBQuest.TxtMedal.text = "" + PlayerPref.TotalMedal;
 
 
-        OBStore.TxtCash.text = "" + PlayerPref.TotalDoller.ToString();
-        OBStore.TxtMedal.text = "" + PlayerPref.TotalMedal.ToString();
+        OBStore.TxtCash.text = "" + PlayerPref.TotalDoller;
+        OBStore.TxtMedal.text = "" + PlayerPref.TotalMedal;
 
 
-        OBWeapon.TxtTotalDaller.text = "" + PlayerPref.TotalDoller.ToString();
-        OBWeapon.TxtTotalMedal.text = "" + PlayerPref.TotalMedal.ToString();
-        OBWeapon.TxtTotalArmor.text = "" + PlayerPref.TotalArmor.ToString();
-        OBWeapon.TxtTotalGarnade.text = "" + PlayerPref.TotalGrenade.ToString();
+        OBWeapon.TxtTotalDaller.text = "" + PlayerPref.TotalDoller;
+        OBWeapon.TxtTotalMedal.text = "" + PlayerPref.TotalMedal;
+        OBWeapon.TxtTotalArmor.text = "" + PlayerPref.TotalArmor;
+        OBWeapon.TxtTotalGarnade.text = "" + PlayerPref.TotalGrenade;
 
         
     }

@@ -9,8 +9,7 @@ public class MineLight : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // Calls GetComponent twice; both calls return the same Renderer.
-        rend = GetComponent<Renderer>().GetComponent<Renderer>();
+        rend = GetComponent<Renderer>();
         increasingPower();
 
         // Target stays null if no "FPS Player" exists, and Update would then fail on

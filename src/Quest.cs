@@ -254,7 +254,6 @@ public class Quest : MonoBehaviour
                         if (totalEnemy != 0)
                         {
                             tempPer = totalkill * 100 / totalEnemy;
-                            PlayerPrefs.GetInt("Temp_percentage =" + i);
                             // Caps mission progress at 100, so a finished mission shows exactly
                             // 100%.
                             tempPer = Mathf.Clamp(tempPer, -10, 100);
@@ -287,7 +286,6 @@ public class Quest : MonoBehaviour
                         if (totalEnemy != 0)
                         {
                             tempPer = totalkill * 100 / totalEnemy;
-                            PlayerPrefs.GetInt("Temp_percentage =" + i);
                             tempPer = Mathf.Clamp(tempPer, -10, 100);
                             PlayerPrefs.SetInt("Temp_percentage =" + i, tempPer);
                         }
@@ -576,48 +574,48 @@ public class Quest : MonoBehaviour
        
             // Resets each panel to the in-progress look before choosing a state, since panels are
             // reused between calls.
-            quest[i].gameObject.transform.Find("slider_percentage").gameObject.SetActive(true);
-            quest[i].gameObject.transform.Find("Txt_percent").gameObject.SetActive(true);
-            quest[i].gameObject.transform.Find("Completed").gameObject.SetActive(false);
-            quest[i].gameObject.transform.Find("GOOD").gameObject.SetActive(false);
-            quest[i].gameObject.transform.Find("Text_medal").gameObject.SetActive(true);
-            quest[i].gameObject.transform.Find("Claim").gameObject.SetActive(false);
+            quest[i].transform.Find("slider_percentage").gameObject.SetActive(true);
+            quest[i].transform.Find("Txt_percent").gameObject.SetActive(true);
+            quest[i].transform.Find("Completed").gameObject.SetActive(false);
+            quest[i].transform.Find("GOOD").gameObject.SetActive(false);
+            quest[i].transform.Find("Text_medal").gameObject.SetActive(true);
+            quest[i].transform.Find("Claim").gameObject.SetActive(false);
 
-            quest[i].gameObject.transform.Find("Txt_percent").GetComponent<Text>().text = items[i].Percentage + "%";
+            quest[i].transform.Find("Txt_percent").GetComponent<Text>().text = items[i].Percentage + "%";
 
-            quest[i].gameObject.transform.Find("Text_medal").GetComponent<Text>().text = "+" + items[i].medal;
+            quest[i].transform.Find("Text_medal").GetComponent<Text>().text = "+" + items[i].medal;
 
             // The Claim button's hidden sliders carry the quest number and medal reward, so
             // whatever reads them on claim knows which quest was claimed.
-            quest[i].gameObject.transform.Find("Claim").gameObject.transform.Find("No").GetComponent<Slider>().value = items[i].No;
-            quest[i].gameObject.transform.Find("Claim").gameObject.transform.Find("Price").GetComponent<Slider>().value = items[i].medal;
+            quest[i].transform.Find("Claim").Find("No").GetComponent<Slider>().value = items[i].No;
+            quest[i].transform.Find("Claim").Find("Price").GetComponent<Slider>().value = items[i].medal;
 
-            quest[i].gameObject.transform.Find("slider_percentage").GetComponent<Slider>().value = items[i].Percentage;
+            quest[i].transform.Find("slider_percentage").GetComponent<Slider>().value = items[i].Percentage;
 
-            quest[i].gameObject.transform.Find("Task").GetComponent<Text>().text = items[i].Task;
+            quest[i].transform.Find("Task").GetComponent<Text>().text = items[i].Task;
             // 100 or more shows the claim button, 0-99 shows the progress bar, and a negative
             // value shows the completed mark.
             if (items[i].Percentage >= 100)
             {
-                quest[i].gameObject.transform.Find("slider_percentage").gameObject.SetActive(false);
-                quest[i].gameObject.transform.Find("Txt_percent").gameObject.SetActive(false);
+                quest[i].transform.Find("slider_percentage").gameObject.SetActive(false);
+                quest[i].transform.Find("Txt_percent").gameObject.SetActive(false);
 
-                quest[i].gameObject.transform.Find("Claim").gameObject.SetActive(true);
+                quest[i].transform.Find("Claim").gameObject.SetActive(true);
             }
             else if (items[i].Percentage >= 0)
             {
-                quest[i].gameObject.transform.Find("Completed").gameObject.SetActive(false);
-                quest[i].gameObject.transform.Find("slider_percentage").gameObject.SetActive(true);
-                quest[i].gameObject.transform.Find("Txt_percent").gameObject.SetActive(true);
+                quest[i].transform.Find("Completed").gameObject.SetActive(false);
+                quest[i].transform.Find("slider_percentage").gameObject.SetActive(true);
+                quest[i].transform.Find("Txt_percent").gameObject.SetActive(true);
             }
             else
             {
-                quest[i].gameObject.transform.Find("slider_percentage").gameObject.SetActive(false);
-                quest[i].gameObject.transform.Find("Txt_percent").gameObject.SetActive(false);
+                quest[i].transform.Find("slider_percentage").gameObject.SetActive(false);
+                quest[i].transform.Find("Txt_percent").gameObject.SetActive(false);
 
-                quest[i].gameObject.transform.Find("Completed").gameObject.SetActive(true);
-                quest[i].gameObject.transform.Find("GOOD").gameObject.SetActive(true);
-                quest[i].gameObject.transform.Find("Text_medal").gameObject.SetActive(false);
+                quest[i].transform.Find("Completed").gameObject.SetActive(true);
+                quest[i].transform.Find("GOOD").gameObject.SetActive(true);
+                quest[i].transform.Find("Text_medal").gameObject.SetActive(false);
             }
         }
     }

@@ -37,9 +37,9 @@ public class Suicide : MonoBehaviour {
             {
                 is_suiciderNearbyShow = true;
 
-                if(GameObject.Find("GP_Manager").gameObject.GetComponent<ExtraItemADs>())
+                if(GameObject.Find("GP_Manager").GetComponent<ExtraItemADs>())
                 {
-                  GameObject.Find("GP_Manager").gameObject.GetComponent<ExtraItemADs>().ExtraTextShow_in();
+                  GameObject.Find("GP_Manager").GetComponent<ExtraItemADs>().ExtraTextShow_in();
                 }
             }
         }
@@ -55,9 +55,9 @@ public class Suicide : MonoBehaviour {
     public void Attack()
     {
 
-        if(GameObject.Find("GP_Manager").gameObject.GetComponent<GP_manager>())
+        if(GameObject.Find("GP_Manager").GetComponent<GP_manager>())
         {
-          GameObject.Find("GP_Manager").gameObject.GetComponent<GP_manager>().Timeover(this.transform.position);
+          GameObject.Find("GP_Manager").GetComponent<GP_manager>().Timeover(this.transform.position);
             // Only set when GP_manager is found on GP_Manager.
             isDead = true;
         }

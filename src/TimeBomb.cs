@@ -31,7 +31,7 @@ public class TimeBomb : MonoBehaviour {
         timer = 0;
         if (GameObject.Find("Weapon Camera"))
         {
-            mainCamera = GameObject.Find("Weapon Camera").gameObject.GetComponent<Camera>();
+            mainCamera = GameObject.Find("Weapon Camera").GetComponent<Camera>();
         }
         Target = mainCamera.transform;
         // RemainingTime keeps its default of 5 seconds until settime runs 0.05 s later.
@@ -46,7 +46,7 @@ public class TimeBomb : MonoBehaviour {
     {
         if (temp <= 0)
         {
-            TxtTimeBump.text = string.Format("{0:00}:{1:00}", 0, 0); ;
+            TxtTimeBump.text = string.Format("{0:00}:{1:00}", 0, 0);
         }
         if (IsDifuseBump)
         {

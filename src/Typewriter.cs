@@ -104,8 +104,7 @@ public class Typewriter : MonoBehaviour {
     }
     public void delayf()
     {
-        GameObject obj = null;
-       obj = GameObject.Find("GP_Manager").gameObject;
+        GameObject obj = GameObject.Find("GP_Manager").gameObject;
 
         if (FlyingCamera!=null)
         {
