@@ -3,8 +3,6 @@ using UnityEngine;
 public class EnemyVisible : MonoBehaviour {
 
 	
-	Transform Target;
-	bool isEnemyVisible = true;
 	public GameObject HealthBar;
 	Camera mainCamera;
 	float playerDistance;
@@ -13,7 +11,6 @@ public class EnemyVisible : MonoBehaviour {
 	void Start () {
 
 		mainCamera = GameObject.Find("Main Camera").GetComponent<Camera>();
-		Target = gameObject.transform;
 		
 	}
 	

@@ -30,17 +30,10 @@ public class MM_manager : MonoBehaviour
     int plus_demage = 0;
     int plus_accuracy = 0;
     /// <summary>
-    /// These counts are static, so they keep their values while the scene reloads. Start refreshes
-    /// them from PlayerPrefs each time.
-    /// </summary>
-    static int TotalGrenade = 0;
-    static int TotalArmor = 0;
-    /// <summary>
     /// This is the gun that shop actions apply to. It is static, so its value carries across scene
     /// loads until Open_Waapon resets it to 0.
     /// </summary>
     public static int Gun_Num = 0;
-    bool IsGunBuyed;
     GameObject CurrentGun;
     /// <summary>
     /// This holds whichever upgrade-level marker is showing. Every handler hides it before showing
@@ -56,20 +49,9 @@ public class MM_manager : MonoBehaviour
     public Text TextTotalQuest;
     public AudioSource counting;
     public GameObject Exit_window;
-    string otheritem = "";
-    string otheritemtype = "";
     public Color ColorDark;
     public Color ColorLowAlpha;
     public GameObject contactUs;
-
-    GameObject Turotial_primary_gun1;
-    GameObject Turotial_wseconady_gun1;
-    GameObject Turotial_primary_gun2;
-    GameObject Turotial_wseconady_gun2;
-    GameObject Tutorial_Lock_gun1;
-    GameObject Tutorial_Lock_gun2;
-    GameObject Tutorial_price_gun1;
-    GameObject Tutorial_price_gun2;
 
     public Image sprt;
     string itemtype;
@@ -264,8 +246,6 @@ public class MM_manager : MonoBehaviour
 
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
-        TotalArmor = PlayerPrefs.GetInt("TotalArmor");
-        TotalGrenade = PlayerPrefs.GetInt("TotalGarnade");
 
         defaultvaluesset();
         OBMenu.TxtCash.text = "" + PlayerPref.TotalDoller;
@@ -368,12 +348,6 @@ public class MM_manager : MonoBehaviour
             }
         }
 
-        // The tutorial references need at least two gun panels.
-        Tutorial_Lock_gun1 = WLock[0];
-        Tutorial_Lock_gun2 = WLock[1];
-        Tutorial_price_gun1 = WPrice[0];
-        Tutorial_price_gun2 = WPrice[1];
-
         OBMenu.Gun_modal.SetActive(true);
         CurrentGun = OBWeapon.Gun[0];
         CurrentGun.SetActive(true);
@@ -403,7 +377,6 @@ public class MM_manager : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("IsGunBuyed" + i) == 0)
             {
-                IsGunBuyed = false;
                 WLock[i].SetActive(true);
                 WPrice[i].SetActive(true);
                 OBWeapon.CUpdrage[0].SetActive(true);
@@ -411,7 +384,6 @@ public class MM_manager : MonoBehaviour
             }
             else
             {
-                IsGunBuyed = true;
                 OBWeapon.Buy.SetActive(false);
                 WLock[i].SetActive(false);
                 WPrice[i].SetActive(false);
@@ -528,7 +500,6 @@ public class MM_manager : MonoBehaviour
         // gun shows the reverse.
         if (PlayerPrefs.GetInt("IsGunBuyed" + Gun_Num) == 0)
         {
-            IsGunBuyed = false;
             OBWeapon.Buy.SetActive(true);
             OBWeapon.upgrade.SetActive(false);
             OBWeapon.primary.SetActive(false);
@@ -556,7 +527,6 @@ public class MM_manager : MonoBehaviour
         }
         else
         {
-            IsGunBuyed = true;
             OBWeapon.Buy.SetActive(false);
             if (PlayerPrefs.GetInt("upgrade" + Gun_Num) <= 3)
             {
@@ -650,7 +620,7 @@ public class MM_manager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Grenade and armour are always priced in cash. otheritemtype must be set by openOtherItem
+    /// Grenade and armour are always priced in cash. itemtype must be set by openOtherItem
     /// beforehand, or neither branch runs.
     /// </summary>
     public void Buy_OtherItem()
@@ -676,7 +646,7 @@ public class MM_manager : MonoBehaviour
         panel.transform.Find("Medal_withoutnet").gameObject.SetActive(false);
         panel.transform.Find("Grenade_withoutnet").gameObject.SetActive(false);
         panel.transform.Find("Armor_withoutnet").gameObject.SetActive(false);
-        if (otheritemtype == "grenade")
+        if (itemtype == "grenade")
         {
             
             if (PlayerPref.TotalDoller >= OBWeapon.grenadePrice)
@@ -706,9 +676,9 @@ public class MM_manager : MonoBehaviour
             }
 
         }
-        // This is a separate if, not an else-if. It is still exclusive because otheritemtype holds
+        // This is a separate if, not an else-if. It is still exclusive because itemtype holds
         // a single value.
-        if (otheritemtype == "armor")
+        if (itemtype == "armor")
         {
             if (PlayerPref.TotalDoller >= OBWeapon.ArmorPrice)
             {
@@ -792,11 +762,9 @@ public class MM_manager : MonoBehaviour
     {
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
-        // These use PlayerPref's own totals, not the static TotalArmor and TotalGrenade fields of
-        // this class.
         PlayerPref.TotalArmor = PlayerPrefs.GetInt("TotalArmor");
         PlayerPref.TotalGrenade = PlayerPrefs.GetInt("TotalGarnade");
-        if (otheritemtype == "grenade")
+        if (itemtype == "grenade")
         {
             PlayerPref.TotalDoller = PlayerPref.TotalDoller - OBWeapon.grenadePrice;
             PlayerPrefs.SetInt("TotalDoller", PlayerPref.TotalDoller);
@@ -807,7 +775,7 @@ public class MM_manager : MonoBehaviour
             PlayerPrefs.SetInt("TotalGarnade", PlayerPref.TotalGrenade);
             OBWeapon.TxtTotalGarnade.text = PlayerPref.TotalGrenade.ToString();
         }
-        if (otheritemtype == "armor")
+        if (itemtype == "armor")
         {
             PlayerPref.TotalDoller = PlayerPref.TotalDoller - OBWeapon.ArmorPrice;
             PlayerPrefs.SetInt("TotalDoller", PlayerPref.TotalDoller);
@@ -1072,7 +1040,6 @@ public class MM_manager : MonoBehaviour
             PlayerPrefs.SetInt("upgradearmor", 1);
         }
         itemtype = type;
-        otheritem = type; otheritemtype = type;
         if (PlayerPrefs.GetInt("upgrade" + itemtype) <= 3)
         {
             OBWeapon.ItemUpgrade.SetActive(true);

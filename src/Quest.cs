@@ -21,7 +21,6 @@ public class Quest : MonoBehaviour
     /// Medal reward per quest slot. It needs an entry for every panel that is found.
     /// </summary>
     public int[] medal;
-    private List<int> percentage_acievement = new List<int>();
     public string[] QuestTask;
     // target
     public int[] Target;

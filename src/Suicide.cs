@@ -5,8 +5,6 @@ public class Suicide : MonoBehaviour {
     public Transform Target;
     private Animator anim;
     public ExplosiveObject exp_obj;
-
-    private string behavior = "default";
     void Start()
     {
         anim = this.GetComponent<Animator>();

@@ -23,7 +23,6 @@ public class TimeBomb : MonoBehaviour {
     public AudioSource aSource;
     private float playerDistance;
     private Transform Target;
-    float vl;
     public bl_MiniMapItem MMIcon;
     bool IsStartDufusingBomp;
     void Start ()

@@ -12,7 +12,6 @@ public class Typewriter : MonoBehaviour {
     public Text MissionDetailsTextField;
     public float letterDelay = 0.02f;
     string textToWrite;
-    int detailsTypingIndex = 0;
     public bool doSkip;
     public AudioSource ads;
     public bool doStart;
@@ -24,7 +23,6 @@ public class Typewriter : MonoBehaviour {
     public bool IsLocation;
     public bool IsInitialize;
     public GameObject FlyingCamera;
-    int a;
 	void Start () {
         if (doStart)
         {
@@ -98,8 +96,6 @@ public class Typewriter : MonoBehaviour {
                 yield break;
             }
         }
-
-        detailsTypingIndex++;
 
     }
     public void delayf()
