@@ -112,7 +112,7 @@ public class ExtraItemADs : MonoBehaviour {
                 // The cash label counts from the old balance to the new one over 1 s, for example
                 // 350 to 250; stopsound ends the counting sound.
                 iTween.ValueTo(gameObject, iTween.Hash("from", PlayerPref.TotalDoller, "to", PlayerPref.TotalDoller - 100, "time", 1, "onupdate",
-             "shopCashAnaimation", "oncomplete", "stopsound"));
+             "shopCashAnimation", "oncomplete", "stopsound"));
                 // The deduction is saved at once; the tween above only animates the label.
                 PlayerPref.TotalDoller = PlayerPref.TotalDoller - 100;
                 PlayerPrefs.SetInt("TotalDoller", PlayerPref.TotalDoller);
@@ -154,7 +154,7 @@ public class ExtraItemADs : MonoBehaviour {
                 WeaponBehaviorComponent.ammo = WeaponBehaviorComponent.ammo + 6;
                 counting.Play();
                 iTween.ValueTo(gameObject, iTween.Hash("from", PlayerPref.TotalDoller, "to", PlayerPref.TotalDoller - 100, "time", 1, "onupdate",
-                    "shopCashAnaimation", "oncomplete", "stopsound"));
+                    "shopCashAnimation", "oncomplete", "stopsound"));
                 PlayerPref.TotalDoller = PlayerPref.TotalDoller - 100;
                 PlayerPrefs.SetInt("TotalDoller", PlayerPref.TotalDoller);
                 ammoPick_in();
@@ -180,7 +180,7 @@ public class ExtraItemADs : MonoBehaviour {
         TxtAmo.text = WeaponBehaviorComponent.bulletsLeft + "/" + WeaponBehaviorComponent.ammo;
         MagazineFull_in();
     }
-    void shopCashAnaimation(float newvalue)
+    void shopCashAnimation(float newvalue)
     {
         // Receives each tween step as a float and truncates it for display.
         TxtCash.text = ((int)newvalue) + "";

@@ -169,7 +169,7 @@ public class GP_manager : MonoBehaviour
 		PlayerPref.IsGamePause = false;
 	}
 
-	float minutes, seconds, tempt;
+	float minutes, seconds, timeLeft;
 	public static float timer;
 	int bulletLeft;
 
@@ -186,17 +186,17 @@ public class GP_manager : MonoBehaviour
 		timer += Time.deltaTime;
 
 		if (PlayerPref.isExtraItemPick) {
-			// Countdown mode: with DefuseBombTime 2 and timer 30, tempt is 90, shown as 1:30.
-			tempt = (60 * PlayerPref.DefuseBombTime) - timer;
-			// The upper bound is tempt itself, so this only floors the value at zero.
-			tempt = Mathf.Clamp (tempt, 0.0f, tempt);
-			minutes = Mathf.Floor (tempt / 60);
-			seconds = Mathf.Floor (tempt % 60);
-			if (tempt <= 10) {
+			// Countdown mode: with DefuseBombTime 2 and timer 30, timeLeft is 90, shown as 1:30.
+			timeLeft = (60 * PlayerPref.DefuseBombTime) - timer;
+			// The upper bound is timeLeft itself, so this only floors the value at zero.
+			timeLeft = Mathf.Clamp (timeLeft, 0.0f, timeLeft);
+			minutes = Mathf.Floor (timeLeft / 60);
+			seconds = Mathf.Floor (timeLeft % 60);
+			if (timeLeft <= 10) {
 				GPMain.TxtTime.color = Color.red;
 			}
 			// Runs once at zero; the pending GameOver then sets IsGameOver a second later.
-			if (tempt <= 0 && !IsInvoking ("GameOver")) {
+			if (timeLeft <= 0 && !IsInvoking ("GameOver")) {
 				Timeover (Camera.main.transform.position);
 			}
 		} else {
@@ -625,14 +625,14 @@ public class GP_manager : MonoBehaviour
 		GPGamePause.music.Pause ();
 		PlayerPref.IsGamePause = true;
 
-		GameObject panal = GPGamePause.Pause.transform.Find ("Panel").gameObject;
-		panal.transform.Find ("BOTTOM").gameObject.SetActive (false);
-		panal.transform.Find ("BOTTOM_withoutnet").gameObject.SetActive (false);
+		GameObject panel = GPGamePause.Pause.transform.Find ("Panel").gameObject;
+		panel.transform.Find ("BOTTOM").gameObject.SetActive (false);
+		panel.transform.Find ("BOTTOM_withoutnet").gameObject.SetActive (false);
 
 		if (Application.internetReachability == NetworkReachability.NotReachable) {
-			panal.transform.Find ("BOTTOM_withoutnet").gameObject.SetActive (true);
+			panel.transform.Find ("BOTTOM_withoutnet").gameObject.SetActive (true);
 		} else {
-			panal.transform.Find ("BOTTOM").gameObject.SetActive (true);
+			panel.transform.Find ("BOTTOM").gameObject.SetActive (true);
 		}
 		Time.timeScale=0;
 	}

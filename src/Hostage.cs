@@ -23,12 +23,12 @@ public class Hostage : MonoBehaviour
 		// The manager is found only when is_apply_chang is set; without it a death opens no
 		// game-over screen.
 		if (PlayerPref.is_apply_chang) {
-			Ob_GPmanaer = GameObject.Find ("GP_Manager").GetComponent<GP_manager>();
+			Ob_GPmanager = GameObject.Find ("GP_Manager").GetComponent<GP_manager>();
 		}
 		anim.SetLayerWeight(1, 1f);
 	}
 
-	GP_manager Ob_GPmanaer;
+	GP_manager Ob_GPmanager;
 	float playerDistance;
 	float TargetDistance;
 	int KillEnemies;
@@ -98,8 +98,8 @@ public class Hostage : MonoBehaviour
 	}
 
 	public void ShowWindowGameover(){
-		if (Ob_GPmanaer != null) {
-			Ob_GPmanaer.GameOver ();
+		if (Ob_GPmanager != null) {
+			Ob_GPmanager.GameOver ();
 		}
 	}
 }

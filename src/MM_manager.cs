@@ -27,7 +27,7 @@ public class MM_manager : MonoBehaviour
     [Header("Turorial")]
     public Tutorial OBTutorial;
     int plus_range = 0;
-    int plus_demage = 0;
+    int plus_damage = 0;
     int plus_accuracy = 0;
     /// <summary>
     /// This is the gun that shop actions apply to. It is static, so its value carries across scene
@@ -43,7 +43,7 @@ public class MM_manager : MonoBehaviour
     GameObject[] WLock;
 
     GameObject[] WPrimary;
-    GameObject[] WSeconary;
+    GameObject[] WSecondary;
     GameObject[] WPrice;
     GameObject[] WTextPrice;
     public Text TextTotalQuest;
@@ -317,14 +317,14 @@ public class MM_manager : MonoBehaviour
         Gun_Num = 0;
         WLock = new GameObject[OBWeapon.GunPanel.Length];
         WPrimary = new GameObject[OBWeapon.GunPanel.Length];
-        WSeconary = new GameObject[OBWeapon.GunPanel.Length];
+        WSecondary = new GameObject[OBWeapon.GunPanel.Length];
         WPrice = new GameObject[OBWeapon.GunPanel.Length];
         WTextPrice = new GameObject[OBWeapon.GunPanel.Length];
         for (int i = 0; i < OBWeapon.GunPanel.Length; i++)
         {
             WLock[i] = OBWeapon.GunPanel[i].transform.Find("lock").gameObject;
             WPrimary[i] = OBWeapon.GunPanel[i].transform.Find("primary").gameObject;
-            WSeconary[i] = OBWeapon.GunPanel[i].transform.Find("secondary").gameObject;
+            WSecondary[i] = OBWeapon.GunPanel[i].transform.Find("secondary").gameObject;
             WPrice[i] = OBWeapon.GunPanel[i].transform.Find("price").gameObject;
             WTextPrice[i] = WPrice[i].transform.Find("Text").gameObject;
 
@@ -369,7 +369,7 @@ public class MM_manager : MonoBehaviour
         // The stored primary and secondary indices must be valid GunPanel indices. Otherwise these
         // lookups throw.
         WPrimary[PlayerPref.primarygun].SetActive(true);
-        WSeconary[PlayerPref.secondarygun].SetActive(true);
+        WSecondary[PlayerPref.secondarygun].SetActive(true);
 
         // This loop runs over Gun.Length but indexes the WLock, WPrice and WTextPrice arrays built
         // from GunPanel. Both arrays must be the same length.
@@ -420,9 +420,9 @@ public class MM_manager : MonoBehaviour
             OBWeapon.BtnOtherItem.SetActive(false);
             OBWeapon.BtnGuns.SetActive(false);
             WPrimary[0].SetActive(false);
-            WSeconary[0].SetActive(false);
+            WSecondary[0].SetActive(false);
             WPrimary[1].SetActive(false);
-            WSeconary[1].SetActive(false);
+            WSecondary[1].SetActive(false);
             WLock[0].SetActive(true);
             WPrice[0].SetActive(true);
             WLock[1].SetActive(true);
@@ -444,7 +444,7 @@ public class MM_manager : MonoBehaviour
     {
         // The counter animation starts from the old value before the balance is changed. Both
         // numbers must be captured in this order.
-        animation_number(PlayerPref.TotalDoller, PlayerPref.TotalDoller - 100, "shopCashAnaimation");
+        animation_number(PlayerPref.TotalDoller, PlayerPref.TotalDoller - 100, "shopCashAnimation");
         PlayerPref.TotalDoller = PlayerPref.TotalDoller - 100;
         PlayerPrefs.SetInt("TotalDoller", PlayerPref.TotalDoller);
 
@@ -455,7 +455,7 @@ public class MM_manager : MonoBehaviour
         OBWeapon.primary.GetComponent<Image>().sprite = OBWeapon.UnSelect_Pr_Sec;
         OBWeapon.secondary.GetComponent<Image>().sprite = OBWeapon.Select_Pr_Sec;
 
-        animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal - 100, "shopMedalAnaimation");
+        animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal - 100, "shopMedalAnimation");
         PlayerPref.TotalMedal = PlayerPref.TotalMedal - 100;
         PlayerPrefs.SetInt("TotalMedal", PlayerPref.TotalMedal);
     }
@@ -717,7 +717,7 @@ public class MM_manager : MonoBehaviour
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
         if (OBWeapon.IsBuyedByDoller[Gun_Num])
         {
-            animation_number(PlayerPref.TotalDoller, PlayerPref.TotalDoller - OBWeapon.GunPrice[Gun_Num], "shopCashAnaimation");
+            animation_number(PlayerPref.TotalDoller, PlayerPref.TotalDoller - OBWeapon.GunPrice[Gun_Num], "shopCashAnimation");
             PlayerPref.TotalDoller = PlayerPref.TotalDoller - OBWeapon.GunPrice[Gun_Num];
             PlayerPrefs.SetInt("TotalDoller", PlayerPref.TotalDoller);
 
@@ -736,7 +736,7 @@ public class MM_manager : MonoBehaviour
         }
         else
         {
-            animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal - OBWeapon.GunPrice[Gun_Num], "shopMedalAnaimation");
+            animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal - OBWeapon.GunPrice[Gun_Num], "shopMedalAnimation");
             PlayerPref.TotalMedal = PlayerPref.TotalMedal - OBWeapon.GunPrice[Gun_Num];
             PlayerPrefs.SetInt("TotalMedal", PlayerPref.TotalMedal);
 
@@ -856,20 +856,20 @@ public class MM_manager : MonoBehaviour
             OBWeapon.slBUpgAccuracy.value = OBWeapon.upgAccuracy[Gun_Num];
 
             int up_range= upgragevalue(OBWeapon.upgRange[Gun_Num], OBWeapon.range[Gun_Num]);
-            int up_demage = upgragevalue(OBWeapon.upgDamage[Gun_Num], OBWeapon.damage[Gun_Num]);
+            int up_damage = upgragevalue(OBWeapon.upgDamage[Gun_Num], OBWeapon.damage[Gun_Num]);
             int up_accuracy = upgragevalue(OBWeapon.upgAccuracy[Gun_Num], OBWeapon.accuracy[Gun_Num]);
 
             // The bonus is per-level gain times the level before the upgrade. For example, a gain
             // of 10 at level 2 stores 20. Calling this before YesUpdrage is needed to fill these
             // fields.
             plus_range = up_range * PlayerPrefs.GetInt("upgrade" + Gun_Num);
-            plus_demage = up_demage * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            plus_damage = up_damage * PlayerPrefs.GetInt("upgrade" + Gun_Num);
             plus_accuracy = up_accuracy * PlayerPrefs.GetInt("upgrade" + Gun_Num);
 
             // The preview shows base plus bonus at the current level. For example, range 50 at
             // level 2 with a gain of 10 shows 70.
             OBWeapon.slBPlusRange.value =OBWeapon.range[Gun_Num] + up_range * PlayerPrefs.GetInt("upgrade" + Gun_Num);
-            OBWeapon.slBPlusDamage.value = OBWeapon.damage[Gun_Num] + up_demage * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            OBWeapon.slBPlusDamage.value = OBWeapon.damage[Gun_Num] + up_damage * PlayerPrefs.GetInt("upgrade" + Gun_Num);
             OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy[Gun_Num] + up_accuracy * PlayerPrefs.GetInt("upgrade" + Gun_Num);
         }
         else if (type == 2)
@@ -949,7 +949,7 @@ public class MM_manager : MonoBehaviour
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
 
-        animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal - OBWeapon.OtherItemPrice[PlayerPrefs.GetInt("upgrade" + itemtype)], "shopMedalAnaimation");
+        animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal - OBWeapon.OtherItemPrice[PlayerPrefs.GetInt("upgrade" + itemtype)], "shopMedalAnimation");
         PlayerPref.TotalMedal = PlayerPref.TotalMedal - OBWeapon.OtherItemPrice[PlayerPrefs.GetInt("upgrade" + itemtype)];
         PlayerPrefs.SetInt("TotalMedal", PlayerPref.TotalMedal);
 
@@ -994,7 +994,7 @@ public class MM_manager : MonoBehaviour
             // These overwrite the stored bonus with the values from WeaponUpgrade. They do not add
             // to the old bonus.
             PlayerPrefs.SetInt("PlusRange" + Gun_Num, plus_range);
-            PlayerPrefs.SetInt("PlusDamage" + Gun_Num, plus_demage);
+            PlayerPrefs.SetInt("PlusDamage" + Gun_Num, plus_damage);
             PlayerPrefs.SetInt("PlusAccuracy" + Gun_Num, plus_accuracy);
 
             OBWeapon.slRange.value = OBWeapon.range[Gun_Num] + PlayerPrefs.GetInt("PlusRange" + Gun_Num);
@@ -1003,7 +1003,7 @@ public class MM_manager : MonoBehaviour
 
             // The price index is read before the level increment below. For example, at level 1
             // the charge is upgradePrice[1], and the level then becomes 2.
-            animation_number(PlayerPref.TotalDoller, PlayerPref.TotalDoller - OBWeapon.upgradePrice[PlayerPrefs.GetInt("upgrade" + Gun_Num)], "shopCashAnaimation");
+            animation_number(PlayerPref.TotalDoller, PlayerPref.TotalDoller - OBWeapon.upgradePrice[PlayerPrefs.GetInt("upgrade" + Gun_Num)], "shopCashAnimation");
             PlayerPref.TotalDoller = PlayerPref.TotalDoller - OBWeapon.upgradePrice[PlayerPrefs.GetInt("upgrade" + Gun_Num)];
             PlayerPrefs.SetInt("TotalDoller", PlayerPref.TotalDoller);
             int num = PlayerPrefs.GetInt("upgrade" + Gun_Num) + 1;
@@ -1134,7 +1134,7 @@ public class MM_manager : MonoBehaviour
     {
         // The old indices are copied first, because the PlayerPref fields are overwritten partway
         // through the swap.
-        int primargun = PlayerPref.primarygun;
+        int primarygun = PlayerPref.primarygun;
         int secondarygun = PlayerPref.secondarygun;
 
         if (PlayerPref.primarygun != Gun_Num)
@@ -1142,17 +1142,17 @@ public class MM_manager : MonoBehaviour
             OBWeapon.primary.GetComponent<Image>().sprite = OBWeapon.Select_Pr_Sec;
             OBWeapon.secondary.GetComponent<Image>().sprite = OBWeapon.UnSelect_Pr_Sec;
 
-            WPrimary[primargun].SetActive(false);
-            WSeconary[secondarygun].SetActive(false);
+            WPrimary[primarygun].SetActive(false);
+            WSecondary[secondarygun].SetActive(false);
 
             WPrimary[Gun_Num].SetActive(true);
-            WSeconary[Gun_Num].SetActive(false);
+            WSecondary[Gun_Num].SetActive(false);
 
             if (PlayerPref.secondarygun == Gun_Num)
             {
-                PlayerPref.secondarygun = primargun;
-                PlayerPrefs.SetInt("Secandary", primargun);
-                WSeconary[primargun].SetActive(true);
+                PlayerPref.secondarygun = primarygun;
+                PlayerPrefs.SetInt("Secandary", primarygun);
+                WSecondary[primarygun].SetActive(true);
 
                 PlayerPref.primarygun = Gun_Num;
                 PlayerPrefs.SetInt("Primary", Gun_Num);
@@ -1160,11 +1160,11 @@ public class MM_manager : MonoBehaviour
             }
             else
             {
-                WPrimary[primargun].SetActive(false);
+                WPrimary[primarygun].SetActive(false);
                 PlayerPref.primarygun = Gun_Num;
                 PlayerPrefs.SetInt("Primary", Gun_Num);
                 WPrimary[Gun_Num].SetActive(true);
-                WSeconary[secondarygun].SetActive(true);
+                WSecondary[secondarygun].SetActive(true);
             }
         }
     }
@@ -1175,18 +1175,18 @@ public class MM_manager : MonoBehaviour
     /// </summary>
     public void Secondary()
     {
-        int primargun = PlayerPref.primarygun;
+        int primarygun = PlayerPref.primarygun;
         int secondarygun = PlayerPref.secondarygun;
         if (PlayerPref.secondarygun != Gun_Num)
         {
             OBWeapon.primary.GetComponent<Image>().sprite = OBWeapon.UnSelect_Pr_Sec;
             OBWeapon.secondary.GetComponent<Image>().sprite = OBWeapon.Select_Pr_Sec;
 
-            WPrimary[primargun].SetActive(false);
-            WSeconary[secondarygun].SetActive(false);
+            WPrimary[primarygun].SetActive(false);
+            WSecondary[secondarygun].SetActive(false);
 
             WPrimary[Gun_Num].SetActive(false);
-            WSeconary[Gun_Num].SetActive(true);
+            WSecondary[Gun_Num].SetActive(true);
 
             if (PlayerPref.primarygun == Gun_Num)
             {
@@ -1196,15 +1196,15 @@ public class MM_manager : MonoBehaviour
 
                 PlayerPref.secondarygun = Gun_Num;
                 PlayerPrefs.SetInt("Secandary", Gun_Num);
-                WSeconary[primargun].SetActive(true);
+                WSecondary[primarygun].SetActive(true);
             }
             else
             {
-                WSeconary[secondarygun].SetActive(false);
+                WSecondary[secondarygun].SetActive(false);
                 PlayerPref.secondarygun = Gun_Num;
                 PlayerPrefs.SetInt("Secandary", Gun_Num);
-                WSeconary[Gun_Num].SetActive(true);
-                WPrimary[primargun].SetActive(true);
+                WSecondary[Gun_Num].SetActive(true);
+                WPrimary[primarygun].SetActive(true);
 
             }
         }
@@ -1250,7 +1250,7 @@ public class MM_manager : MonoBehaviour
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
 
-        animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal + price, "questmadal");
+        animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal + price, "questMedal");
         PlayerPref.TotalMedal = PlayerPref.TotalMedal + price;
         PlayerPrefs.SetInt("TotalMedal", PlayerPref.TotalMedal);
 
@@ -1331,17 +1331,17 @@ public class MM_manager : MonoBehaviour
 	/// This is the iTween onupdate target for quest medal rewards. The float value is truncated for
 	/// display. It needs an MM_Animation component on the same GameObject.
 	/// </summary>
-	private void questmadal(float newvalue)
+	private void questMedal(float newvalue)
 	{
 		OBQuest.TxtMedal.text = ((int)newvalue).ToString();
         gameObject.GetComponent<MM_Animation>().QuestMedalA();
 	}
-	private void shopCashAnaimation(float newvalue)
+	private void shopCashAnimation(float newvalue)
 	{
 		OBWeapon.TxtTotalDaller.text = ((int)newvalue).ToString();
         gameObject.GetComponent<MM_Animation>().ShopCashA();
     }
-	private void shopMedalAnaimation(float newvalue)
+	private void shopMedalAnimation(float newvalue)
 	{
 		OBWeapon.TxtTotalMedal.text = ((int)newvalue).ToString();
         gameObject.GetComponent<MM_Animation>().ShopMedalA();

@@ -4,7 +4,7 @@ public class MineLight : MonoBehaviour {
 
     Renderer rend;
     Transform Target;
-    ExtraItemADs Ob_GPmanaer;
+    ExtraItemADs Ob_ExtraItemADs;
     float playerDistance;
 
     // Use this for initialization
@@ -21,7 +21,7 @@ public class MineLight : MonoBehaviour {
 
         if (PlayerPref.is_apply_chang)
         {
-            Ob_GPmanaer = GameObject.Find("GP_Manager").GetComponent<ExtraItemADs>();
+            Ob_ExtraItemADs = GameObject.Find("GP_Manager").GetComponent<ExtraItemADs>();
         }
     }
 
@@ -51,10 +51,10 @@ public class MineLight : MonoBehaviour {
         // within 9 units of.
         if (PlayerPref.isMinesTextShow == false && playerDistance <= 9)
         {
-            // Ob_GPmanaer is only looked up when is_apply_chang is set, so it can be null here.
-            if (Ob_GPmanaer != null)
+            // Ob_ExtraItemADs is only looked up when is_apply_chang is set, so it can be null here.
+            if (Ob_ExtraItemADs != null)
             {
-                Ob_GPmanaer.MinesNearby_in();
+                Ob_ExtraItemADs.MinesNearby_in();
             }
 
             PlayerPref.isMinesTextShow = true;

@@ -11,10 +11,10 @@ public class TimeBomb : MonoBehaviour {
     float minutes;
     float seconds;
     float timer;
-    float temp;
+    float timeLeft;
     public AudioSource AsBombDifuse;
-    float RemainingTime = 5;
-    bool IsDifuseBump;
+    float CountdownTime = 5;
+    bool IsBombDefused;
     float defusetime = 6;
     Camera mainCamera;
     public GameObject SparkEffect;
@@ -24,7 +24,7 @@ public class TimeBomb : MonoBehaviour {
     private float playerDistance;
     private Transform Target;
     public bl_MiniMapItem MMIcon;
-    bool IsStartDufusingBomp;
+    bool IsDefusingBomb;
     void Start ()
     {
         timer = 0;
@@ -33,31 +33,31 @@ public class TimeBomb : MonoBehaviour {
             mainCamera = GameObject.Find("Weapon Camera").GetComponent<Camera>();
         }
         Target = mainCamera.transform;
-        // RemainingTime keeps its default of 5 seconds until settime runs 0.05 s later.
+        // CountdownTime keeps its default of 5 seconds until settime runs 0.05 s later.
         Invoke("settime", .05f);
 	}
     void settime()
     {
         // DefuseBombTime is in minutes, so a value of 2 gives 120 seconds.
-        RemainingTime = 60 * PlayerPref.DefuseBombTime;
+        CountdownTime = 60 * PlayerPref.DefuseBombTime;
     }
 	void Update ()
     {
-        if (temp <= 0)
+        if (timeLeft <= 0)
         {
             TxtTimeBump.text = string.Format("{0:00}:{1:00}", 0, 0);
         }
-        if (IsDifuseBump)
+        if (IsBombDefused)
         {
             return;
         }
         timer += Time.deltaTime;
-        temp = RemainingTime - timer;
+        timeLeft = CountdownTime - timer;
         // Floors the countdown at zero, so it stops at 00:00.
-        temp = Mathf.Clamp(temp, 0.0f, temp);
-        // For example, temp 125.4 gives minutes 2 and seconds 5.4, shown as "02:05".
-        minutes = Mathf.Floor(temp / 60);
-        seconds = Mathf.Floor(temp % 60);
+        timeLeft = Mathf.Clamp(timeLeft, 0.0f, timeLeft);
+        // For example, timeLeft 125.4 gives minutes 2 and seconds 5, shown as "02:05".
+        minutes = Mathf.Floor(timeLeft / 60);
+        seconds = Mathf.Floor(timeLeft % 60);
         TxtTimeBump.text= string.Format("{0:00}:{1:00}", minutes, seconds); 
         // Target is the camera transform, so the distance is measured from the camera to the
         // bomb's pivot.
@@ -76,9 +76,9 @@ public class TimeBomb : MonoBehaviour {
                     {
                         // The flag stops a new tween from starting every frame while the player
                         // keeps looking.
-                        if (!IsStartDufusingBomp)
+                        if (!IsDefusingBomb)
                         {
-                            IsStartDufusingBomp = true;
+                            IsDefusingBomb = true;
                             // UpdateDefusingBomb writes each step back into defusetime. A
                             // cancelled attempt therefore resumes from where it stopped, taking
                             // half the remaining value: cancelling at 3.4 means the next run goes
@@ -88,38 +88,38 @@ public class TimeBomb : MonoBehaviour {
                     }
                     else
                     {
-                        if (IsStartDufusingBomp)
+                        if (IsDefusingBomb)
                         {
                             iTween.Stop(this.gameObject);
-                            IsStartDufusingBomp = false;
+                            IsDefusingBomb = false;
                         }
                     }
                 }
                 else
                 {
-                    if (IsStartDufusingBomp)
+                    if (IsDefusingBomb)
                     {
                         iTween.Stop(this.gameObject);
-                        IsStartDufusingBomp = false;
+                        IsDefusingBomb = false;
                     }
                 }
             }
             else
             {
-                if (IsStartDufusingBomp)
+                if (IsDefusingBomb)
                 {
                     iTween.Stop(this.gameObject);
-                    IsStartDufusingBomp = false;
+                    IsDefusingBomb = false;
                 }
             }
         }
     }
     void StartDefusingBomb()
     {
-        IsStartDufusingBomp = true;
+        IsDefusingBomb = true;
     }
     /// <summary>
-    /// Runs once when the tween completes. IsDifuseBump then makes Update return before counting or
+    /// Runs once when the tween completes. IsBombDefused then makes Update return before counting or
     /// raycasting.
     /// </summary>
     void EndDefusingBomb()
@@ -138,7 +138,7 @@ public class TimeBomb : MonoBehaviour {
             AsBombDifuse.Play();
         }
         gameObject.GetComponent<AudioSource>().enabled = false;
-        IsDifuseBump = true;
+        IsBombDefused = true;
         TxtTimeBump.text = "STOP";
         Bar.text = "";   
         SparkEffect.SetActive(true);
