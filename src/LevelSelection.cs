@@ -229,8 +229,6 @@ public class LevelSelection : MonoBehaviour {
 		}
 
 		car_name_img.sprite = car_name_sprite [carmodel];
-		// Set here and again in both branches below; the branch value is the one that stays.
-		car_price_img.sprite = car_price_sprite [carmodel];
 		sliderPower.value = power [carmodel];
 		sliderspeed.value = speed [carmodel];
 		sliderdefence.value = defence [carmodel];
@@ -275,7 +273,6 @@ public class LevelSelection : MonoBehaviour {
 
 				is_car_buyed = true;
 				car_price_img.sprite = car_price_sprite [6];
-				is_car_buyed = true;
 				btn_play_car.sprite = btn_play_car_img [0];
 				btn_buy_car.sprite = btn_buy_car_img [1];
 				locks.SetActive (false);
