@@ -66,51 +66,26 @@ public class TimeBomb : MonoBehaviour {
 
         if (mainCamera != null)
         {
-            // The ray reaches only 5 units. The 6-unit pivot distance below is a separate check,
-            // and both must pass.
-            if (Physics.Raycast(mainCamera.transform.position, mainCamera.transform.forward, out hit, 5))
+            // The ray reaches only 5 units. The 6-unit pivot distance is a separate check, and
+            // both must pass.
+            if (Physics.Raycast(mainCamera.transform.position, mainCamera.transform.forward, out hit, 5) && hit.collider.tag == "timeBomb" && playerDistance < 6)
             {
-                if (hit.collider.tag == "timeBomb")
+                // The flag stops a new tween from starting every frame while the player keeps
+                // looking.
+                if (!IsDefusingBomb)
                 {
-                    if (playerDistance < 6)
-                    {
-                        // The flag stops a new tween from starting every frame while the player
-                        // keeps looking.
-                        if (!IsDefusingBomb)
-                        {
-                            IsDefusingBomb = true;
-                            // UpdateDefusingBomb writes each step back into defusetime. A
-                            // cancelled attempt therefore resumes from where it stopped, taking
-                            // half the remaining value: cancelling at 3.4 means the next run goes
-                            // from 3.4 to 1 in 1.7 s.
-                            iTween.ValueTo(gameObject, iTween.Hash("from", defusetime, "to", 1, "time", defusetime * 0.5f, "onupdate", "UpdateDefusingBomb", "oncomplete", "EndDefusingBomb"));
-                        }
-                    }
-                    else
-                    {
-                        if (IsDefusingBomb)
-                        {
-                            iTween.Stop(this.gameObject);
-                            IsDefusingBomb = false;
-                        }
-                    }
-                }
-                else
-                {
-                    if (IsDefusingBomb)
-                    {
-                        iTween.Stop(this.gameObject);
-                        IsDefusingBomb = false;
-                    }
+                    IsDefusingBomb = true;
+                    // UpdateDefusingBomb writes each step back into defusetime. A cancelled
+                    // attempt therefore resumes from where it stopped, taking half the remaining
+                    // value: cancelling at 3.4 means the next run goes from 3.4 to 1 in 1.7 s.
+                    iTween.ValueTo(gameObject, iTween.Hash("from", defusetime, "to", 1, "time", defusetime * 0.5f, "onupdate", "UpdateDefusingBomb", "oncomplete", "EndDefusingBomb"));
                 }
             }
-            else
+            // Looking at nothing, at something else or from too far cancels the defuse in progress.
+            else if (IsDefusingBomb)
             {
-                if (IsDefusingBomb)
-                {
-                    iTween.Stop(this.gameObject);
-                    IsDefusingBomb = false;
-                }
+                iTween.Stop(this.gameObject);
+                IsDefusingBomb = false;
             }
         }
     }
